@@ -24,12 +24,11 @@ public class BengFire : MonoBehaviour {
 
 	void Awake()
 	{
-		// Adds the whole seconds of every part to the tween durations, so fire and wick travel
-		// over the full burn. Fractions are dropped: a part of 2.7 adds 2.
+		// Adds every part's time to the tween durations, so fire and wick travel over the full burn.
 		for(int i=0; i<timeFirePart.Length; i++)
 		{
-			firePos.duration += (int)(timeFirePart[i]);
-			wickTween.duration += (int)(timeFirePart[i]);
+			firePos.duration += timeFirePart[i];
+			wickTween.duration += timeFirePart[i];
 		}
 	}
 

@@ -149,6 +149,7 @@ public class Menu : MonoBehaviour
 
     public void CloseGameMenu()
     {
+        this.state = MenuState.Game;
         Time.timeScale = 1.0f;
         this.gameMenu.SetActive(false);
         this.gameMenuButton.SetActive(true);

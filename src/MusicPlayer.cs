@@ -83,8 +83,6 @@ public class MusicPlayer : MonoBehaviour {
 
     void NormalPlay()
     {
-		lastTrackID++;
-
 		// Wraps back to the first track after the last.
 		if(lastTrackID== playlist.Length)
 		{
@@ -94,6 +92,7 @@ public class MusicPlayer : MonoBehaviour {
 		if(!audioSource.isPlaying)
 		{
 			PlayNewTrack(lastTrackID);
+			lastTrackID++;
 		}
     }
 

@@ -73,7 +73,7 @@ public class PlaySound : MonoBehaviour
 			{
 				prevPartCnt = GetComponent<ParticleSystem>().particleCount;
 				// Compares this frame's particle count with the one from the last frame.
-				if (prevPartCnt < _numberOfParticles)
+				if (prevPartCnt > _numberOfParticles)
 				{
 					PlaySounds();
 				}
@@ -83,7 +83,7 @@ public class PlaySound : MonoBehaviour
 			if (soundPlayTime == SoundPlayTime.Death)
 			{
 				prevPartCnt = GetComponent<ParticleSystem>().particleCount;
-				if (prevPartCnt > _numberOfParticles)
+				if (prevPartCnt < _numberOfParticles)
 				{
 					PlaySounds();
 				}
@@ -127,15 +127,15 @@ public class PlaySound : MonoBehaviour
 				{
 					ac.PlaySound(sound.name);
 				}
+				// With playOneTime the clips play once until Reset.
+				if (playOneTime) played = true;
 			}
-			// played is not cleared by Reset, so with playOneTime the clips play once for this
-			// component's lifetime.
-			if (playOneTime) played = true;
 		}
 	}
 	
 	public void Reset()
 	{
+		played = false;
 		durationPlayed = false;
 		timer = 0f;
 		if (duration > 0)
