@@ -51,17 +51,17 @@ public static class Program
 				Show(go);
 			}
 		}
-		else if (words.Length == 2)
+		else if (words.Length == 2 || words.Length == 3)
 		{
 			GameObject go = Find(words[0]);
 			if (go)
 			{
-				go.SendMessage(words[1]);
+				go.SendMessage(words[1], words.Length == 3 ? (object)int.Parse(words[2]) : null);
 			}
 		}
 		else if (words.Length > 0)
 		{
-			Console.WriteLine("commands: <object> <Method>, wait <seconds>, hit <object> <target>, show <object>");
+			Console.WriteLine("commands: <object> <Method> [whole number], wait <seconds>, hit <object> <target>, show <object>");
 		}
 		Host.Frame(FrameLength);
 	}
@@ -91,7 +91,7 @@ public static class Program
 		{
 			Type type = component.GetType();
 			Console.WriteLine("  " + type.Name);
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
 			{
 				Console.WriteLine("    " + field.Name + " = " + Format(field.GetValue(component)));
 			}

@@ -362,14 +362,14 @@ namespace UnityEngine
 			}
 		}
 
-		// Calls a script's method by name, public or private, as Unity does.
+		// Calls a script's method by name, public or private, as Unity does; static ones too, here.
 		internal bool Call(string methodName, params object[] args)
 		{
 			Type[] types = args.Select(a => a.GetType()).ToArray();
 			for (Type type = GetType(); type != typeof(Behaviour); type = type.BaseType)
 			{
-				MethodInfo method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public
-					| BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, types, null);
+				MethodInfo method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static
+					| BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, types, null);
 				if (method != null)
 				{
 					method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
