@@ -240,21 +240,6 @@ public class JobTests : SceneTest
 		Assert.Equal(Printed("sound: boom").Length, Printed("sound: petard").Length);
 	}
 
-	// An object whose particles are given off for 0.5 s and live 0.5 s, with a PlaySound on them.
-	internal static PlaySound Sparkle(string name, SoundPlayTime when, string clip)
-	{
-		GameObject go = new GameObject(name);
-		ParticleSystem particles = go.AddComponent<ParticleSystem>();
-		particles.loop = false;
-		particles.duration = 0.5f;
-		particles.startLifetime = 0.5f;
-		PlaySound sound = go.AddComponent<PlaySound>();
-		sound.soundPlayTime = when;
-		sound.playOneTime = false;
-		sound.sounds = new[] { new AudioClip(clip, 1f) };
-		return sound;
-	}
-
 	[Fact]
 	public void RewardedVideoUnlocksTheItemForGood()
 	{

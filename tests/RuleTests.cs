@@ -81,7 +81,7 @@ public class RuleTests : SceneTest
 		PlaySound sound = null;
 		StartGame(() =>
 		{
-			sound = JobTests.Sparkle("Fountain", SoundPlayTime.ByTime, "boom");
+			sound = Sparkle("Fountain", SoundPlayTime.ByTime, "boom");
 			sound.GetComponent<ParticleSystem>().loop = true;
 			sound.delay = 0.5f;
 			sound.duration = 1.2f;
@@ -99,7 +99,7 @@ public class RuleTests : SceneTest
 		PlaySound sound = null;
 		StartGame(() =>
 		{
-			sound = JobTests.Sparkle("Fountain", SoundPlayTime.Birth, "boom");
+			sound = Sparkle("Fountain", SoundPlayTime.Birth, "boom");
 			ParticleSystem particles = sound.GetComponent<ParticleSystem>();
 			particles.duration = particles.startLifetime = 5f;
 			sound.playOneTime = true;

@@ -60,6 +60,21 @@ public abstract class SceneTest : IDisposable
 		return output.ToString().Split('\n').Where(line => line.StartsWith(start)).ToArray();
 	}
 
+	// An object whose particles are given off for 0.5 s and live 0.5 s, with a PlaySound on them.
+	protected static PlaySound Sparkle(string name, SoundPlayTime when, string clip)
+	{
+		GameObject go = new GameObject(name);
+		ParticleSystem particles = go.AddComponent<ParticleSystem>();
+		particles.loop = false;
+		particles.duration = 0.5f;
+		particles.startLifetime = 0.5f;
+		PlaySound sound = go.AddComponent<PlaySound>();
+		sound.soundPlayTime = when;
+		sound.playOneTime = false;
+		sound.sounds = new[] { new AudioClip(clip, 1f) };
+		return sound;
+	}
+
 	protected static bool LoopPlaying()
 	{
 		return Find("Audio").GetComponents<AudioSource>().Any(source => source.isPlaying);

@@ -26,7 +26,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public bool mute;
-		public float spatialBlend = 1f;
+		public float spatialBlend;
 		private float timeLeft;
 
 		// From Play until the clip's length has passed, unless it loops, or until Stop.

@@ -39,17 +39,10 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
+		// The game destroys whole objects only.
 		public static void Destroy(Object obj)
 		{
-			GameObject go = obj as GameObject;
-			if (go != null)
-			{
-				go.Kill();
-				return;
-			}
-			Component component = (Component)obj;
-			component.gameObject.components.Remove(component);
-			component.destroyed = true;
+			((GameObject)obj).Kill();
 		}
 
 		public static void DontDestroyOnLoad(Object obj)
@@ -249,7 +242,6 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
 		}
 
 		public T GetComponent<T>() where T : class
