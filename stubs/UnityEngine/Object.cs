@@ -114,11 +114,7 @@ namespace UnityEngine
 
 		internal void Kill()
 		{
-			if (activeInHierarchy)
-			{
-				active = false;
-				Propagate(false);
-			}
+			SetActive(false);
 			if (transform.parent != null)
 			{
 				transform.parent.children.Remove(transform);
@@ -348,6 +344,7 @@ namespace UnityEngine
 				awoken = true;
 				Call("Awake");
 			}
+			// Awake may have deactivated or destroyed its own object; then no OnEnable follows.
 			if (isEnabled && awoken && !destroyed && gameObject.activeInHierarchy == on)
 			{
 				Call(on ? "OnEnable" : "OnDisable");
