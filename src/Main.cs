@@ -58,9 +58,11 @@ public class Main : MonoBehaviour {
 			farUICamera.gameObject.SetActive(false);
 			particleCamera.orthographicSize = nearCamSize;
 			foreach(TweenOrthoSize tweenSize in cameraSizeTween){
+				tweenSize.enabled = false;
 				tweenSize.ResetToBeginning();
 			}
 			foreach(TweenPosition tweenPos in cameraPositionTween){
+				tweenPos.enabled = false;
 				tweenPos.ResetToBeginning();
 			}
 		}

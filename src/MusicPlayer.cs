@@ -28,6 +28,7 @@ public class MusicPlayer : MonoBehaviour {
             else
             {
                 Instance = this;
+                DontDestroyOnLoad(this.gameObject);
             }
         }
         else
@@ -72,12 +73,12 @@ public class MusicPlayer : MonoBehaviour {
 		if(randomTrackID==lastTrackID)
 		{
 			randomTrackID = Random.Range(0, playlist.Length);
-			lastTrackID = randomTrackID;
 		}
 
 		if(!audioSource.isPlaying)
 		{
 			PlayNewTrack(randomTrackID);
+			lastTrackID = randomTrackID;
 		}
     }
 

@@ -223,6 +223,14 @@ public class JobTests : SceneTest
 		StartGame(() => Get<MusicPlayer>("Music").playlist = new AudioClip[0]);
 		Wait(1f);
 		Assert.Equal(3, Printed("sound: track").Length);
+		// A kept player plays on through a scene load, and the new scene's copy is gone.
+		StartGame(() => Get<MusicPlayer>("Music").dontDestroy = true);
+		Find("Music").name = "FirstMusic";
+		StartGame(() => Get<MusicPlayer>("Music").dontDestroy = true);
+		Wait(1f);
+		Assert.Null(Find("Music"));
+		Assert.Equal(4, Printed("sound: track").Length);
+		UnityEngine.Object.Destroy(Find("FirstMusic"));
 	}
 
 	[Fact]
