@@ -7,7 +7,7 @@ public class PetardLent : MonoBehaviour
 {
 	public PetardLine[] lines;
 	public int currentLine = 0;
-	public new GameObject sparksObject;
+	public GameObject sparksObject;
 	public float timer = 7f;
 	public float delayBoom = 0.2f;
 	public UI2DSprite fuseSprite;
