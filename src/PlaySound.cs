@@ -23,8 +23,8 @@ public class PlaySound : MonoBehaviour
 	private bool played = false;
 	private bool soundPlayed = false;
 	
-	private int _numberOfParticles = 0;
-	private int prevPartCnt = 0;
+	private int lastParticleCount = 0;
+	private int particleCount = 0;
 	private float timer = 0f;
 	private float durationTimer = 0f;
 	public bool durationPlayed = false;
@@ -71,23 +71,23 @@ public class PlaySound : MonoBehaviour
 		{
 			if (soundPlayTime == SoundPlayTime.Birth)
 			{
-				prevPartCnt = GetComponent<ParticleSystem>().particleCount;
+				particleCount = GetComponent<ParticleSystem>().particleCount;
 				// Compares this frame's particle count with the one from the last frame.
-				if (prevPartCnt > _numberOfParticles)
+				if (particleCount > lastParticleCount)
 				{
 					PlaySounds();
 				}
-				_numberOfParticles = prevPartCnt;
+				lastParticleCount = particleCount;
 			}
 			
 			if (soundPlayTime == SoundPlayTime.Death)
 			{
-				prevPartCnt = GetComponent<ParticleSystem>().particleCount;
-				if (prevPartCnt < _numberOfParticles)
+				particleCount = GetComponent<ParticleSystem>().particleCount;
+				if (particleCount < lastParticleCount)
 				{
 					PlaySounds();
 				}
-				_numberOfParticles = prevPartCnt;
+				lastParticleCount = particleCount;
 			}
 			
 			// play by time
