@@ -57,7 +57,7 @@ public class LockItem : MonoBehaviour {
         }
 
         // A missing key reads as 0, so items start locked.
-        available = PlayerPrefs.GetInt("lockitem_" + itemIndex.ToString(), 0) == 1 ? true : false;
+        available = PlayerPrefs.GetInt("lockitem_" + itemIndex.ToString(), 0) == 1;
 
         // With lockOnStart off the item is always unlocked. With it on, a saved unlock is kept and
         // neither method is called.
